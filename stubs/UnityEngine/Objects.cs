@@ -65,6 +65,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() where T : class => components.OfType<T>().ToArray();
 
         public void SetActive(bool value)
         {
