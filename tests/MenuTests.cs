@@ -261,3 +261,22 @@ public class MenuTests
         }, calls);
     }
 }
+
+public class LayoutTests
+{
+    [Fact]
+    public void EveryOneOfTheThirtyLayoutsBuildsAPlayerThreeStarsAndAGoal()
+    {
+        LevelSelect(Cleared(31));
+        for (int n = 1; n <= 30; n++)
+        {
+            if (n == 16) Do("tap next", "wait 1.5");
+            Assert.True(Host.Tap("custom" + n), "custom" + n);
+            Do("wait 1");
+            Assert.Single(All("player"));
+            Assert.Equal(3, All("Star(Clone)").Length);
+            Assert.Single(All("Goal(Clone)"));
+            Do("tap buttonmenu", "wait 1");
+        }
+    }
+}
