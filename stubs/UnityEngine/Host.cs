@@ -30,14 +30,20 @@ namespace UnityEngine
         /// <summary>What Resources.Load(name) returns.</summary>
         public static void Register(string name, Object asset) => assets[name] = asset;
 
-        /// <summary>Forgets the scene, assets, saved values, routines, input and records.</summary>
+        /// <summary>Forgets the scene, assets, saved values, routines, touches, input and records.</summary>
         public static void Clear()
         {
+            foreach (var go in objects)
+            {
+                go.destroyed = true;
+                foreach (var c in go.components) c.destroyed = true;
+            }
             objects.Clear(); destroyQueue.Clear(); startQueue.Clear(); routines.Clear(); assets.Clear();
             PlayerPrefs.Clear();
             Input.Reset();
             AndroidJavaObject.Calls.Clear();
             FingerGestures.Reset();
+            Physics.Reset();
             QuitRequested = false;
             Time.time = 0;
             frame = 0;

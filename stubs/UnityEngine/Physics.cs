@@ -145,6 +145,8 @@ namespace UnityEngine
                 Tell(b, message, a);
             }
         }
+        internal static void Reset() => touching.Clear();
+
         static void Tell(Collider to, string message, Collider other)
         {
             if (to.destroyed) return;
