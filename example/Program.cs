@@ -72,7 +72,7 @@ public static class Program
         Host.Release();
     }
 
-    /// <summary>What a player would see (positions, angles, sprites, texts, clips, colliders, light lines), then the music, coins and stars.</summary>
+    /// <summary>What a player would see (positions, angles, scales, sprites, texts, clips, colliders, light lines), then the music, coins and stars.</summary>
     public static void Show()
     {
         foreach (var go in Host.ActiveObjects)
@@ -82,6 +82,7 @@ public static class Program
             var text = $"{go.name} {go.transform.position}";
             float angle = go.transform.rotation.eulerAngles.z;
             if (angle > 0.05f && angle < 359.95f) text += $" angle {angle:0.#}";
+            if (go.transform.lossyScale != Vector3.one) text += $" scale {go.transform.lossyScale}";
             if (go.GetComponent<tk2dSprite>() is tk2dSprite sprite) text += $" sprite {sprite.spriteId} {sprite.color}";
             if (go.GetComponent<tk2dTextMesh>() is tk2dTextMesh mesh) text += $" text \"{mesh.text}\"";
             if (go.GetComponent<tk2dSpriteAnimator>() is tk2dSpriteAnimator anim && anim.clip != null) text += $" clip {anim.clip}";
