@@ -130,7 +130,6 @@ namespace UnityEngine
                      .FirstOrDefault(x => x.Name == name);
             return methods[(type, name)] = m;
         }
-        internal bool Has(string name) => Find(GetType(), name) != null;
 
         internal object Call(string name, object value = null, bool hasValue = false)
         {
