@@ -23,7 +23,7 @@ public class ButtonFresh : MonoBehaviour {
 		}
 	}
 	void OnMouseDown(){
-		if (ButtonNo.isbuying == false) {
+		if (ButtonNo.isbuying == false && isdown == false) {
 			buttonaudio.Play();
 			isdown = true;
 			GameEventManager.TriggerChangebg ();

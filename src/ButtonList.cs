@@ -39,7 +39,7 @@ public class ButtonList : MonoBehaviour {
 		}
 	}
 	void OnMouseDown (){
-		if(!ButtonNo.isbuying)
+		if(!ButtonNo.isbuying&&!isdown)
 		{
 			AudioManager.Triggermusicstop();  
 			buttonaudio.Play();

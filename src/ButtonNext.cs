@@ -51,7 +51,7 @@ public class ButtonNext : MonoBehaviour {
             hint.Excute();
 
         }
-        if (state > 0)
+        if (state > 0 && !isdown)
         {
             if (hint.mainPanel.activeSelf)
             {

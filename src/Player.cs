@@ -118,7 +118,7 @@ public class Player : MonoBehaviour {
         distance = 0;
         orix = 0;
         oriy = 0;
-        lastrotation = 0;
+        lastrotation = 90;
         ori = Vector3.zero;
         offset = Vector3.zero;
         offsetsingle = Vector3.zero;
@@ -253,6 +253,7 @@ public class Player : MonoBehaviour {
                         if (lastrotation != rotation)
                         {
                             charactor.transform.localEulerAngles = new Vector3(0, 0, rotation);
+                            lastrotation = rotation;
                         }
                         offsetsingle = Vector3.zero;
                     }
@@ -413,6 +414,7 @@ public class Player : MonoBehaviour {
                     if (lastrotation != rotation)
                     {
                         charactor.transform.localEulerAngles = new Vector3(0, 0, rotation);
+                        lastrotation = rotation;
                     }
                 }
             }
@@ -912,6 +914,7 @@ public class Player : MonoBehaviour {
             // About (0, 0, 0.707, 0.707), which is roughly a 90° z rotation, matching the starting
             // facing set in Start.
             charactor.transform.rotation = new Quaternion(0, 0, 0.7f, 0.7f);
+            lastrotation = 90;
             // Resetting is delayed 0.05 s, so the restart click is not read as a new path start in
             // the same frame.
             StartCoroutine(wait());

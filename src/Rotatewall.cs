@@ -79,7 +79,7 @@ public class Rotatewall : MonoBehaviour {
             // Stopping the tween before resetting rotation keeps an unfinished RotateAdd from
             // turning the wall off its original angle. Setting ismoving false lets Update start
             // the loop again during the replay.
-            iTween.Stop(this.gameObject);
+            iTween.Stop(wall);
             wall.transform.rotation = orirota;
             ismoving = false;
             thewall.color = ori;
@@ -99,7 +99,7 @@ public class Rotatewall : MonoBehaviour {
     {
         if (!isdestroy)
         {
-            iTween.Stop(this.gameObject);
+            iTween.Stop(wall);
             wall.SetActive(false);
         }
     }

@@ -135,6 +135,7 @@ public class Star : MonoBehaviour {
             // On start the star is set to transparent alpha.
             bigstar.color = big;
             this.enabled = true;
+            circle.isTrigger = true;
             circle.enabled = true;
         }
 	}

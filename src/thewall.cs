@@ -67,6 +67,7 @@ public class thewall : MonoBehaviour {
             wall.SetActive(true);
             wallsprite.color = ori;
             wall.transform.position = oripos;
+            isdisappear = false;
             // The collider is enabled again after 0.1 s rather than at once.
             StartCoroutine(wait());
         }

@@ -101,20 +101,22 @@ public class MenuTests
     public void RestartPutsThePlayerBackAndMenuDestroysTheLevel()
     {
         Level(1);
-        Do("drag -6.5 0 -4 2", "wait 0.1", "tap buttonfresh", "wait 1");
+        Do("drag -6.5 0 -4 2", "wait 0.1", "tap buttonfresh", "tap buttonfresh", "wait 1");
         Assert.Equal(new Vector3(-6.5f, 0, -9.3f), Find("player").transform.position);
         Assert.True(Active("buttonfresh") && Active("buttonlight"));
-        Do("tap buttonmenu", "wait 1");
+        Do("tap buttonmenu", "tap buttonmenu", "wait 1");
         Assert.False(Active("player"));
         Assert.True(Active("custom1"));
         Assert.Equal("menu", Music);
+        Do("tap custom1", "wait 1", "drag -6.5 0 -4 0");
+        Assert.Equal(-4, Find("player").transform.position.x, 3);
     }
 
     [Fact]
     public void NextLevelAfterAStarBuildsIt()
     {
-        Level(1);
-        Do("drag -6.5 0 6 0", "wait 3", "tap NextCustom", "wait 1.5");
+        Level(1, ("custom2", 1));
+        Do("drag -6.5 0 6 0", "wait 3", "tap NextCustom", "tap NextCustom", "wait 1.5");
         Assert.Equal(2, Createcustom._create.number);
         Assert.Equal(new Vector3(-6.5f, -1, -9.3f), Find("player").transform.position);
     }

@@ -99,6 +99,8 @@ public class PlayTests
         Do("tap player", "drag -1 0 -3 -2", "wait 0.1");
         Assert.Equal(Color.yellow, key.GetComponent<tk2dSprite>().color);
         Assert.Equal(-9.1f, wall.transform.position.z, 3);
+        Do("drag -3 -2 -1 0", "tap playclone", "drag 3 0.6 6 0", "wait 4", "tap restart", "wait 1", "drag -5.5 -2 -1 0", "wait 0.1");
+        Assert.Equal(-7.6f, wall.transform.position.z, 3);
     }
 
     [Fact]
