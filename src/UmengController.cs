@@ -13,9 +13,11 @@ public class UmengController  {
 		Agent.CallStatic("startLevel", "Game");
 	}
 	public static void UmengFeedBack(){
-		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-		jo.Call("ShowFeedback");
+		using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+		{
+			jo.Call("ShowFeedback");
+		}
 	}
 	//获取静态的class
 	protected static AndroidJavaClass Agent { 

@@ -134,7 +134,7 @@ public class Wall : MonoBehaviour {
         {
             // The tween is stopped before the wall is snapped home and ismoving is cleared, so
             // that Update can start a fresh loop.
-            iTween.Stop(gameObject);
+            iTween.Stop(wall);
             wall.transform.position = oripos;
             ismoving = false;
             thewall.color = ori;
@@ -153,7 +153,7 @@ public class Wall : MonoBehaviour {
     {
         if (!isdestroy)
         {
-            iTween.Stop(gameObject);
+            iTween.Stop(wall);
             wall.SetActive(false);
         }
     }
