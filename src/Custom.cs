@@ -35,11 +35,11 @@ public class Custom : MonoBehaviour {
 		starcount = 0;
 		isalong = true;
 		isdown = false;
-		Leftnumber = (GameObject)Instantiate (leftnumber, transform.position, Quaternion.identity);
-		Rightnumber = (GameObject)Instantiate (rightnumber, transform.position, Quaternion.identity);
-		lstar = (GameObject)Instantiate (littlestar, transform.position, Quaternion.identity);
-		mstar = (GameObject)Instantiate (littlestar, transform.position, Quaternion.identity);
-		rstar = (GameObject)Instantiate (littlestar, transform.position, Quaternion.identity);
+		Leftnumber = Instantiate (leftnumber, transform.position, Quaternion.identity);
+		Rightnumber = Instantiate (rightnumber, transform.position, Quaternion.identity);
+		lstar = Instantiate (littlestar, transform.position, Quaternion.identity);
+		mstar = Instantiate (littlestar, transform.position, Quaternion.identity);
+		rstar = Instantiate (littlestar, transform.position, Quaternion.identity);
 		Leftnumber.transform.parent = father.transform;
 		Rightnumber.transform.parent = father.transform;
 		lstar.transform.parent = father.transform;

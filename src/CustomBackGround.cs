@@ -45,7 +45,7 @@ public class CustomBackGround : MonoBehaviour {
 		Vector3 vec = new Vector3 (-6.25f * cameracontrol._instance.size, 3.7f, -9.1f);
 		for (int j = 0; j < 3; j++) {
 			for (int i = 1; i < 6; i++) {
-				temporary = (GameObject)Instantiate (custom, vec, Quaternion.identity);
+				temporary = Instantiate (custom, vec, Quaternion.identity);
 				temporary.transform.parent = transform;
 				// Must be sent before the clone's Start runs, since Start reads the number.
 				temporary.SendMessage ("savenumber", j * 5 + i);

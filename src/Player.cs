@@ -69,13 +69,13 @@ public class Player : MonoBehaviour {
             isonly = true;
             next= GameObject.Find("NextCustom");
 
-            Win = (GameObject)Instantiate(win,win.transform.position, Quaternion.identity);
-            Fail = (GameObject)Instantiate(fail, fail.transform.position, Quaternion.identity);
+            Win = Instantiate(win,win.transform.position, Quaternion.identity);
+            Fail = Instantiate(fail, fail.transform.position, Quaternion.identity);
             // Three star animators laid out left to right at z -9.1, each with its own tilt. They
             // stay hidden until a win shows the result.
-            lstar = (GameObject)Instantiate(staranimation, new Vector3(-3, 1.95f, -9.1f), Quaternion.Euler(0,0,5f));
-            mstar = (GameObject)Instantiate(staranimation, new Vector3(0.25f , 2.05f, -9.1f), Quaternion.Euler(0, 0, -3));
-            rstar = (GameObject)Instantiate(staranimation, new Vector3(3.5f, 1.95f, -9.1f), Quaternion.Euler(0, 0,-10f));
+            lstar = Instantiate(staranimation, new Vector3(-3, 1.95f, -9.1f), Quaternion.Euler(0,0,5f));
+            mstar = Instantiate(staranimation, new Vector3(0.25f , 2.05f, -9.1f), Quaternion.Euler(0, 0, -3));
+            rstar = Instantiate(staranimation, new Vector3(3.5f, 1.95f, -9.1f), Quaternion.Euler(0, 0,-10f));
             Win.transform.parent = board.transform; 
             Fail.transform.parent = board.transform;
             lstar.transform.parent = board.transform;
@@ -146,7 +146,7 @@ public class Player : MonoBehaviour {
         // one count without the other would index past the array or leave rays with no line.
         for (int i = 0; i < 180; i++)
         {
-            blackline[i]= (GameObject)Instantiate(black, Vector3.zero, Quaternion.identity);
+            blackline[i]= Instantiate(black, Vector3.zero, Quaternion.identity);
             blackline[i].transform.parent= board.transform;
             // The piece name is appended so pooled lines from several pieces can be told apart in
             // the hierarchy.
@@ -385,7 +385,7 @@ public class Player : MonoBehaviour {
                 // The offset is the pointer's movement since last frame. Each axis is clamped to
                 // ±0.8 per frame so a fast swipe cannot carry the piece through a thin wall
                 // between triggers.
-                offset = (Vector3)Camera.main.ScreenToWorldPoint(Input.mousePosition) - ori;
+                offset = Camera.main.ScreenToWorldPoint(Input.mousePosition) - ori;
                 
                 if (offset.x > 0.8f)
                 {
@@ -435,7 +435,7 @@ public class Player : MonoBehaviour {
             points.Enqueue(final);
             // The anchor is the pointer's world position, not the piece's, so the next offset is
             // pure pointer motion.
-            ori = (Vector3)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            ori = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
         else
         {

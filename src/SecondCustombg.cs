@@ -16,7 +16,7 @@ public class SecondCustombg : MonoBehaviour {
 		Vector3 vec = new Vector3 (40.3f - 6.25f * cameracontrol._instance.size, 3.7f, -9.1f);
 		for (int j = 0; j < 3; j++) {
 			for (int i = 1; i < 6; i++) {
-				temporary = (GameObject)Instantiate (custom, vec, Quaternion.identity);
+				temporary = Instantiate (custom, vec, Quaternion.identity);
 				temporary.transform.parent = transform;
 				temporary.SendMessage ("savenumber", j * 5 + i + 15);
 				temporary.name = "custom" + (j * 5 + i + 15);

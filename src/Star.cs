@@ -43,10 +43,10 @@ public class Star : MonoBehaviour {
 		GameObject g = GameObject.FindGameObjectWithTag ("Board");
 		// The four burst sprites spawn 0.3 in front of the star on z so they draw over it, and are
 		// parented to the board so they are torn down with it.
-		Rightup = Instantiate (littlestar, star.transform.position + new Vector3 (0, 0, -0.3f), Quaternion.identity) as GameObject;
-		Rightdown = Instantiate (littlestar, star.transform.position + new Vector3 (0, 0, -0.3f), Quaternion.identity) as GameObject;
-		Leftup = Instantiate (littlestar, star.transform.position + new Vector3 (0, 0, -0.3f), Quaternion.identity) as GameObject;
-		Leftdown = Instantiate (littlestar, star.transform.position + new Vector3 (0, 0, -0.3f), Quaternion.identity) as GameObject;
+		Rightup = Instantiate (littlestar, star.transform.position + new Vector3 (0, 0, -0.3f), Quaternion.identity);
+		Rightdown = Instantiate (littlestar, star.transform.position + new Vector3 (0, 0, -0.3f), Quaternion.identity);
+		Leftup = Instantiate (littlestar, star.transform.position + new Vector3 (0, 0, -0.3f), Quaternion.identity);
+		Leftdown = Instantiate (littlestar, star.transform.position + new Vector3 (0, 0, -0.3f), Quaternion.identity);
 		Rightup.transform.parent = g.transform;
 		Rightdown.transform.parent = g.transform;
 		Leftup.transform.parent = g.transform;
