@@ -18,13 +18,13 @@ public class Custom : MonoBehaviour {
 	GameObject rstar;
 	int starcount;
 	int customnumber;
-	bool isalong;
+	bool isalone;
 	tk2dSprite spright;
 	tk2dSprite spleft;
 	BoxCollider2D box;
 	AudioSource buttonaudio;
 	bool isdown;
-	bool ischcek;
+	bool ischeck;
 	void Start () {
 		box = GetComponent<BoxCollider2D> ();
 		buttonaudio = GetComponent<AudioSource> ();
@@ -33,7 +33,7 @@ public class Custom : MonoBehaviour {
 		// and move with its page.
 		father = GameObject.Find (gameObject.name);
 		starcount = 0;
-		isalong = true;
+		isalone = true;
 		isdown = false;
 		Leftnumber = Instantiate (leftnumber, transform.position, Quaternion.identity);
 		Rightnumber = Instantiate (rightnumber, transform.position, Quaternion.identity);
@@ -95,7 +95,7 @@ public class Custom : MonoBehaviour {
 		if (starcount >= 0) {
 			box.enabled = true;
 			setstar ();
-			ischcek = false;
+			ischeck = false;
 			// Clearing a level with at least one star unlocks the next one by flagging it; level
 			// 30 has no successor.
 			if (starcount > 0) {
@@ -111,7 +111,7 @@ public class Custom : MonoBehaviour {
 		} else {
 			// A locked level that was flagged by its predecessor becomes playable even without a
 			// saved key.
-			if (ischcek == true) {
+			if (ischeck == true) {
 				box.enabled = true;
 				setstar ();
 				tk2dSprite sprite = GetComponent<tk2dSprite> ();
@@ -127,7 +127,7 @@ public class Custom : MonoBehaviour {
 		}
 	}
 	public void check(){
-		ischcek = true;
+		ischeck = true;
 	}
 	/// <summary>
 	/// Maps the level number to digit sprites; single digits hide the right digit, two digits shift
@@ -174,127 +174,127 @@ public class Custom : MonoBehaviour {
 		case 10:
 			spleft.SetSprite(15);
 			spright.SetSprite(16);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 11:
 			spleft.SetSprite(15);
 			spright.SetSprite(15);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 12:
 			spleft.SetSprite(15);
 			spright.SetSprite(21);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 13:
 			spleft.SetSprite(15);
 			spright.SetSprite(18);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 14:
 			spleft.SetSprite(15);
 			spright.SetSprite(17);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 15:
 			spleft.SetSprite(15);
 			spright.SetSprite(22);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 16:
 			spleft.SetSprite(15);
 			spright.SetSprite(20);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 17:
 			spleft.SetSprite(15);
 			spright.SetSprite(14);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 18:
 			spleft.SetSprite(15);
 			spright.SetSprite(19);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 19:
 			spleft.SetSprite(15);
 			spright.SetSprite(13);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 20:
 			spleft.SetSprite(21);
 			spright.SetSprite(16);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 21:
 			spleft.SetSprite(21);
 			spright.SetSprite(15);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 22:
 			spleft.SetSprite(21);
 			spright.SetSprite(21);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 23:
 			spleft.SetSprite(21);
 			spright.SetSprite(18);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 24:
 			spleft.SetSprite(21);
 			spright.SetSprite(17);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 25:
 			spleft.SetSprite(21);
 			spright.SetSprite(22);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 26:
 			spleft.SetSprite(21);
 			spright.SetSprite(20);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 27:
 			spleft.SetSprite(21);
 			spright.SetSprite(14);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 28:
 			spleft.SetSprite(21);
 			spright.SetSprite(19);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 29:
 			spleft.SetSprite(21);
 			spright.SetSprite(13);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		case 30:
 			spleft.SetSprite(18);
 			spright.SetSprite(16);
-			isalong = false;
+			isalone = false;
 			setnumberpos();
 			break;
 		// Numbers outside 1 to 30 leave the digits as spawned.
@@ -354,7 +354,7 @@ public class Custom : MonoBehaviour {
 	void CustomDestroy(){
 		gameObject.SetActive (true);
 		// Single-digit levels keep the right digit hidden when the menu comes back.
-		if (isalong == true) {
+		if (isalone == true) {
 			Rightnumber.SetActive(false);
 		} else {
 			Rightnumber.SetActive(true);

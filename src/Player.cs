@@ -22,7 +22,7 @@ public class Player : MonoBehaviour {
     private tk2dSpriteAnimator middle; 
     private tk2dSpriteAnimator right; 
     private Queue<Vector3> points = new Queue<Vector3>();
-    private tk2dSpriteAnimator lightanimition;
+    private tk2dSpriteAnimator lightanimation;
     private GameObject next;
 
     private LineRenderer[] lightline = new LineRenderer[180];
@@ -130,7 +130,7 @@ public class Player : MonoBehaviour {
         // Spawn position, restored on restart and used as the replay origin after game over.
         pos = player.transform.position;
         linerender = this.GetComponent<LineRenderer>();
-        lightanimition = thelight.GetComponent<tk2dSpriteAnimator>();
+        lightanimation = thelight.GetComponent<tk2dSpriteAnimator>();
         thelight.SetActive(false);
         playaudio = player.GetComponent<AudioSource>();
         playaudio.volume = 0.6f;
@@ -644,7 +644,7 @@ public class Player : MonoBehaviour {
             {
                 thelight.SetActive(true);
                 islight = true;
-                lightanimition.Play("light");
+                lightanimation.Play("light");
                 
                
                 
@@ -715,7 +715,7 @@ public class Player : MonoBehaviour {
         {
             thelight.SetActive(true);
             islight = true;
-            lightanimition.Play("light");
+            lightanimation.Play("light");
         }
     }
 
@@ -774,7 +774,7 @@ public class Player : MonoBehaviour {
         }
 
     }
-    string ranmdomhint()
+    string randomhint()
     {
         int i = Random.Range(0, 8);
         string text = string.Empty;
@@ -850,7 +850,7 @@ public class Player : MonoBehaviour {
         }
         else
         {
-            pointText = ranmdomhint();
+            pointText = randomhint();
         }
         if (PlayerPrefs.GetInt("point", -1) == -1)
         {
@@ -860,7 +860,7 @@ public class Player : MonoBehaviour {
         }
         else
         {
-            shareText = ranmdomhint();
+            shareText = randomhint();
         }
 
         switch (l)
@@ -882,7 +882,7 @@ public class Player : MonoBehaviour {
             case 3:
                 {
 
-                    text = ranmdomhint();
+                    text = randomhint();
                     break;
 
                 }

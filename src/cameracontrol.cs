@@ -12,15 +12,15 @@ public class cameracontrol : MonoBehaviour {
 	private tk2dCamera camera ;
     public bool isin;
    public float height ;
-   public float widh ;
+   public float width ;
    public float size ;
 	void Awake()
     {
-       // The screen is compared with a 960x640 reference. At 1136x640, height is 1, widh is about
+       // The screen is compared with a 960x640 reference. At 1136x640, height is 1, width is about
        // 1.183 and size is about 1.183.
        height = Screen.height / (float)640;
-       widh = Screen.width / (float)960;
-       size = widh / height;  
+       width = Screen.width / (float)960;
+       size = width / height;  
         _instance = this;
    
     }
@@ -32,9 +32,9 @@ public class cameracontrol : MonoBehaviour {
 		GameEventManager.GameOver += new GameEventManager.GameEvent (GameOver);
 		GameEventManager.Changebg +=new GameEventManager.GameEvent (Changebg) ;
         isin = false;
-      checkpositon();
+      checkposition();
 	}
-    void checkpositon(){
+    void checkposition(){
         // These float equality checks work only because the zoom is ever assigned exactly 0.9f or
         // 1.35f. Any other value matches neither branch.
         if (camera.ZoomFactor == 0.9f)
@@ -68,7 +68,7 @@ public class cameracontrol : MonoBehaviour {
         camera.ZoomFactor = 1.35f ;
 	}
 	void Changebg(){
-        checkpositon();
+        checkposition();
         if (camera.ZoomFactor == 0.9f)
         {
             iTween.MoveTo(up, iTween.Hash("y", 6.0f, "time", 0.4f, "easetype", "Linear"));
