@@ -599,7 +599,7 @@ public class Createcustom : MonoBehaviour {
     /// Loads all five prefabs on every call, whatever kind is asked for. A missing resource yields
     /// null, and Instantiate then throws for that kind.
     /// </summary>
-    public void create(type type,Vector3 pos,Quaternion single)
+    public void create(type type,Vector3 pos,Quaternion rotation)
     {
         father = GameObject.FindGameObjectWithTag("Board");
         player = Resources.Load("Player") as GameObject;
@@ -613,26 +613,26 @@ public class Createcustom : MonoBehaviour {
                 // Multiplies x by size because this object is not a child of the board. Example: x
                 // = -6.5 with size 1.2 gives -7.8. y and z are left as they are.
                 pos = new Vector3(pos.x * cameracontrol._instance.size, pos.y, pos.z);
-                temporary = Instantiate(player, pos,single);
+                temporary = Instantiate(player, pos,rotation);
                 temporary.name = "player";
                 break;
             case Createcustom.type.wall:
                 // Not scaled by size here; it is parented, so the board's scale change in
                 // createnumber moves and stretches it instead.
-                temporary = Instantiate(wall, pos,single);
+                temporary = Instantiate(wall, pos,rotation);
                 temporary.transform.parent = father.transform;
                 break;
             case Createcustom.type.star:
                 pos = new Vector3(pos.x * cameracontrol._instance.size, pos.y, pos.z);
-                temporary = Instantiate(star, pos, single);           
+                temporary = Instantiate(star, pos, rotation);           
                 break;
             case Createcustom.type.goal:
                 pos = new Vector3(pos.x * cameracontrol._instance.size, pos.y, pos.z);
-                temporary = Instantiate(goal, pos, single);
+                temporary = Instantiate(goal, pos, rotation);
                 break;
             case Createcustom.type.bulb:
                 pos = new Vector3(pos.x * cameracontrol._instance.size, pos.y, pos.z);
-                temporary = Instantiate(bulb, pos, single);
+                temporary = Instantiate(bulb, pos, rotation);
                 break;
         }
     }
@@ -641,64 +641,63 @@ public class Createcustom : MonoBehaviour {
     /// wall's world size at the board's current scale. Any later change to the board scale
     /// stretches it further.
     /// </summary>
-    public void createwall(string tag, Vector3 pos, Vector3 scale, Quaternion single)
+    public void createwall(string wallname, Vector3 pos, Vector3 scale, Quaternion rotation)
     {
         father = GameObject.FindGameObjectWithTag("Board");
         wall = Resources.Load("Wall") as GameObject;
-        temporary = Instantiate(wall, pos, single);
+        temporary = Instantiate(wall, pos, rotation);
         temporary.transform.localScale = scale;
         // An empty string leaves the wall with no name. Names are the only thing that marks the
         // lettered walls.
-        temporary.name = tag;
+        temporary.name = wallname;
         temporary.transform.parent = father.transform;
     }
-    public void createplayer(Vector3 pos,Quaternion single)
+    public void createplayer(Vector3 pos,Quaternion rotation)
     {
         // Extra players are unparented, so x is multiplied by size here, the same as in create().
         pos = new Vector3(pos.x * cameracontrol._instance.size, pos.y, pos.z);
         father = GameObject.FindGameObjectWithTag("Board");
         player = Resources.Load("Player") as GameObject;
-        temporary = Instantiate(player,pos, single);
+        temporary = Instantiate(player,pos, rotation);
         temporary.name = "playclone";
     }
     /// <summary>
-    /// The parameter `number` shadows the level field of the same name. Inside this method it is
-    /// the lock id, not the level.
+    /// locknumber is the lock id, not the level: the locked wall is named by it, and so is its key.
     /// </summary>
-    public void createredwall(int number, Vector3 pos, Vector3 scale, Quaternion single)
+    public void createredwall(int locknumber, Vector3 pos, Vector3 scale, Quaternion rotation)
     {
         father = GameObject.FindGameObjectWithTag("Board");
         wall = Resources.Load("Thewall") as GameObject;
-        temporary = Instantiate(wall, pos, single);
+        temporary = Instantiate(wall, pos, rotation);
         temporary.transform.localScale = scale;
         // The lock id as text, for example 1 gives "1". The matching key gets the same name in
         // createkey.
-        temporary.name = number + "";
+        temporary.name = locknumber + "";
         temporary.transform.parent = father.transform;
     }
     /// <summary>
     /// Keys are parented to the board but given no scale, so they keep the prefab's scale. If
     /// created before the board scale is restored, their x is stretched with the board.
     /// </summary>
-    public void createkey(int number, Vector3 pos, Quaternion single)
+    public void createkey(int locknumber, Vector3 pos, Quaternion rotation)
     {
         father = GameObject.FindGameObjectWithTag("Board");
         key = Resources.Load("Key") as GameObject;
-        temporary = Instantiate(key, pos, single);
+        temporary = Instantiate(key, pos, rotation);
         // Must equal the name of the locked wall it belongs to. Duplicate ids across two pairs in
         // one level would make the pairing ambiguous.
-        temporary.name = number + "";
+        temporary.name = locknumber + "";
         temporary.transform.parent = father.transform;
     }
     /// <summary>
     /// Has no name parameter, so every rotating wall keeps Unity's "(Clone)" name. Pieces of a
     /// cross cannot be told apart by name.
     /// </summary>
-    public void createrotatewall(Vector3 pos, Vector3 scale, Quaternion single)
+    public void createrotatewall(Vector3 pos, Vector3 scale, Quaternion rotation)
     {
         father = GameObject.FindGameObjectWithTag("Board");
         wall = Resources.Load("Rotatewall") as GameObject;
-        temporary = Instantiate(wall, pos, single);
+        temporary = Instantiate(wall, pos, rotation);
         // When called after the board's scale is restored, as in levels 29 and 30, this scale and
         // the position stay as given and are not stretched by size.
         temporary.transform.localScale = scale;
