@@ -11,8 +11,8 @@ public class ButtonVoice : MonoBehaviour {
 
     void OnMouseDown()
     {
-        // The icon shows which state the sound is switching to. The shown code reads ismute but
-        // never sets it; it is left to the Trigger calls.
+        // The icon shows which state the sound is switching to. ismute is read here and set by the
+        // Trigger calls.
         if (AudioManager.ismute)
         {
             sp.spriteId = 6;

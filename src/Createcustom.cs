@@ -61,9 +61,8 @@ public class Createcustom : MonoBehaviour {
                 create(type.star, new Vector3(0, 0, -9.1f), Quaternion.identity);
                 create(type.star, new Vector3(3, 0, -9.1f), Quaternion.identity);
                 create(type.goal, new Vector3(6, 0, -9.5f), Quaternion.identity);
-                // Sets the scale outright instead of multiplying it back. This returns to the
-                // starting value only when the board's x scale was size squared... so in practice
-                // it fixes the board at size no matter what it was before.
+                // Sets the scale outright instead of multiplying it back, so the board ends at size
+                // whatever its scale was before.
                 father.transform.localScale = new Vector3(cameracontrol._instance.size, 1, 1);
                 // Started by name, so the string must match the coroutine method exactly. The
                 // event fires 0.2 s later, after every object of the level exists.
@@ -163,8 +162,8 @@ public class Createcustom : MonoBehaviour {
                 create(type.star, new Vector3(-2.3f, 1.1f, -9.1f), Quaternion.identity);
                 create(type.star, new Vector3(1, -4.5f, -9.1f), Quaternion.identity);
                 create(type.star, new Vector3(4.8f, -4.5f, -9.1f), Quaternion.identity);
-                // A 1° tilt instead of 0 appears throughout. It is kept as given, since the
-                // board's x stretch turns any rotation into a slightly different angle and length.
+                // A 1° tilt instead of 0 appears throughout. The board's x stretch turns any rotation
+                // into a slightly different angle and length.
                 createwall("", new Vector3(-6.8f, -1.3f, -9.1f), new Vector3(0.7f, 1, 1), Quaternion.Euler(0, 0, 1));
                 // 360 - 45 gives -45° about z. It is written as a positive angle but means the
                 // same rotation.

@@ -1,4 +1,4 @@
-// The menu, level-select and button jobs, through the example's scene and commands.
+// The menu, the level select and the buttons, through the example's scene and commands.
 using System.Linq;
 using UnityEngine;
 using Xunit;

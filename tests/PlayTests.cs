@@ -1,4 +1,4 @@
-// The play jobs, through the example's scene, drags and frames.
+// Playing a level, through the example's scene, drags and frames.
 using System;
 using System.Linq;
 using UnityEngine;
